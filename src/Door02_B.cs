@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Mirror of the other half: starts 1.6 units back along local z and slides forward.
+/// Mirror of the other half: closed where it stands, it slides 1.6 units back along local z to open.
 /// </summary>
 public class Door02_B : MonoBehaviour {
 	
@@ -33,11 +33,10 @@ public class Door02_B : MonoBehaviour {
 	void Start () {
 		open = -1;
 		
-		// Starts at minZ but the closed state drives to maxZ, so it moves into place on the first
-		// frames.
+		// Starts at maxZ, where the closed state holds it.
 		minZ = transform.localPosition.z - 1.6f;
 		maxZ = transform.localPosition.z;
-		z_pos = minZ;
+		z_pos = maxZ;
 		
 		z_maxSpd = 0.1f;
 		z_spd = 0f;

@@ -38,8 +38,8 @@ public class Door03 : MonoBehaviour {
 	void Start () {
 		open = -1;
 		
-		minY = transform.position.y;
-		maxY = transform.position.y + 2.7f;
+		minY = transform.position.z;
+		maxY = transform.position.z + 2.7f;
 		
 		y_pos = minY;
 		
@@ -60,7 +60,7 @@ public class Door03 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// y_pos is written to world z, not y.
+		// y_pos is the door's world z, from its start z.
 		transform.position = new Vector3(transform.position.x, transform.position.y, y_pos);
 		
 		// x and y scale are fixed; only z scale changes.

@@ -33,10 +33,10 @@ public class Door04_B : MonoBehaviour {
 	void Start () {
 		open = -1;
 		
-		// Starts at minX but closed drives to maxX, so it moves into place on the first frames.
+		// Starts at maxX, where the closed state holds it.
 		minX = transform.localPosition.x - 1.6f;
 		maxX = transform.localPosition.x;
-		x_pos = minX;
+		x_pos = maxX;
 		
 		x_maxSpd = 0.1f;
 		x_spd = 0f;
