@@ -35,9 +35,9 @@ public class NPC001 : MonoBehaviour {
     void Start () {
         target = GameObject.Find("player").transform;
         agent = GetComponent<NavMeshAgent>();
-        // Random.Range with ints excludes the upper bound, so this yields 0 to 4 and nav_targetF
-        // (case 5) is never picked.
-        nav_target = Random.Range(0, 5);
+        // Random.Range with ints excludes the upper bound, so this yields 0 to 5, one of the six
+        // waypoints.
+        nav_target = Random.Range(0, 6);
         new_nav_counter = 0;
         new_nav_rate = Random.Range(180, 480);
         // walking and pause use 1 for on and -1 for off.
@@ -126,7 +126,7 @@ public class NPC001 : MonoBehaviour {
             if (new_nav_counter >= new_nav_rate) {
                 new_nav_counter = 0;
                 new_nav_rate = Random.Range(180, 480);
-                nav_target = Random.Range(0, 5);
+                nav_target = Random.Range(0, 6);
             }
         } else if(pause == -1) {
             walking = 1;
