@@ -63,7 +63,7 @@ public class NpcTests : SceneTest {
 		Assert.True(npc.audio.plays.Count > 20 && npc.audio.plays.TrueForAll(p => p.clip == npc.audio_footstep01 && p.pitch <= 0.3f));
 
 		List<int> voices = new List<int>();
-		Vector3 still = Vector3.zero;
+		Vector3 still = new Vector3();
 		for (int f = 1; f <= 2000; f++) {
 			player.transform.position = npc.transform.position + new Vector3(1f, 0f, 0f);
 			int heard = npc.audio.plays.Count;

@@ -97,27 +97,14 @@ public class SpritesTests : SceneTest {
 		sit.play_texture01 = Pictures(4);
 		differentAngles angles = Add<differentAngles>(0f, 0f, 0f);
 		angles.sprites = Pictures(4);
-		// Degrees from the -z side round to +x: -z, +x, -x, +z.
-		foreach ((double at, int picture) in new[] { (0.0, 0), (90.0, 1), (-90.0, 2), (180.0, 3) }) {
+		// Degrees from the -z side round to +x: -z, +x, -x, +z, then either side of the bands' edges.
+		var sides = new[] { (0.0, 0), (90.0, 1), (-90.0, 2), (180.0, 3),
+			(38.0, 0), (42.0, 1), (138.0, 1), (142.0, 3), (-38.0, 0), (-42.0, 2), (-138.0, 2), (-142.0, 3) };
+		foreach ((double at, int picture) in sides) {
 			player.transform.position = Around(at);
 			Engine.Run(1);
 			Assert.Equal(picture, Picture(sit));
 			Assert.Equal(picture, Picture(angles));
-		}
-	}
-
-	[Fact]
-	public void SideBandsChangeAtFortyAndOneHundredFortyDegrees () {
-		differentAngles angles = Add<differentAngles>(0f, 0f, 0f);
-		angles.sprites = Pictures(4);
-		AlienSit01 sit = Add<AlienSit01>(0f, 0f, 0f);
-		sit.play_texture01 = Pictures(4);
-		var bands = new[] { (38.0, 0), (42.0, 1), (138.0, 1), (142.0, 3), (-38.0, 0), (-42.0, 2), (-138.0, 2), (-142.0, 3) };
-		foreach ((double at, int picture) in bands) {
-			player.transform.position = Around(at);
-			Engine.Run(1);
-			Assert.Equal(picture, Picture(angles));
-			Assert.Equal(picture, Picture(sit));
 		}
 	}
 
