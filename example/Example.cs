@@ -122,7 +122,7 @@ public class Example {
 			typeof(NPC001).GetField(fields[i]).SetValue(npc, waypoint);
 		}
 		Door01 door01 = Thing<Door01>(-3f, 0f, 14f);
-		door01.trigger_dist = 2.5f;
+		door01.trigger_dist = 3.2f;
 		door01.owner = npc.transform;
 		Pair<Door04_A, Door04_B>(16f, 0f, new Vector3(0.8f, 0f, 0f));
 		Pair<Door02_A, Door02_B>(24f, 90f, new Vector3(0f, 0f, 0.8f));

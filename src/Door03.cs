@@ -28,6 +28,7 @@ public class Door03 : MonoBehaviour {
 	Transform activator;
 	
 	public Transform owner;
+	bool owner_near;
 	
 	public AudioClip audio_go01;
 	public AudioClip audio_stop01;
@@ -160,11 +161,13 @@ public class Door03 : MonoBehaviour {
 		if (dist < trigger_dist && Input.GetKeyDown (KeyCode.E))
 			open *= -1;
 		
-		// The owner opens the door on approach and closes it on leaving.
-		if (distOwner < trigger_dist  && open == -1)
+		// The owner opens the door on coming within range and closes it on leaving, so E holds in between.
+		if (distOwner < trigger_dist  && !owner_near && open == -1)
 			open = 1;
 		
-		if (distOwner > trigger_dist && open == 1)
+		if (distOwner > trigger_dist && owner_near && open == 1)
 			open *= -1;
+		
+		owner_near = distOwner < trigger_dist;
 	}
 }
