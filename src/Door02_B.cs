@@ -55,8 +55,8 @@ public class Door02_B : MonoBehaviour {
 		
 		z_pos += z_spd;
 		
-		// Trigger range changes by half the distance moved.
-		trigger_dist += z_spd*0.5f;
+		// Trigger range grows by half the distance the door opens, as the other half's does.
+		trigger_dist -= z_spd*0.5f;
 		
 		if (z_spd!=0 && !audio.isPlaying)
 		{

@@ -55,8 +55,8 @@ public class Door04_B : MonoBehaviour {
 		
 		x_pos += x_spd;
 		
-		// Trigger range changes by half the distance moved.
-		trigger_dist += x_spd*0.5f;
+		// Trigger range grows by half the distance the door opens, as the other half's does.
+		trigger_dist -= x_spd*0.5f;
 		
 		if (x_spd!=0 && !audio.isPlaying)
 		{
