@@ -4,10 +4,6 @@ using UnityEngine;
 /// Locks the cursor, caps the frame rate and quits on Escape.
 /// </summary>
 public class CameraScript : MonoBehaviour {
-	public CameraScript() 
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 		Screen.lockCursor = true;

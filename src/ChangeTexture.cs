@@ -4,10 +4,6 @@ using UnityEngine;
 /// Does nothing; it only attaches an empty component.
 /// </summary>
 public class ChangeTexture : MonoBehaviour {
-	public ChangeTexture()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 	}

@@ -4,10 +4,6 @@ using UnityEngine;
 /// Keeps this object alive across scene loads.
 /// </summary>
 public class DontDestroy : MonoBehaviour {
-	public DontDestroy()
-	{
-	}
-
 	// Use this for initialization
 	void Awake () {
 		DontDestroyOnLoad (transform.gameObject);
