@@ -9,14 +9,14 @@ public class Door03 : MonoBehaviour {
 	
 	int open;
 	
-	float minY;
-	float maxY;
+	float minZ;
+	float maxZ;
 	
-	float y_pos;
+	float z_pos;
 	
-	float y_spd;
-	float y_maxSpd;
-	float y_acc;
+	float z_spd;
+	float z_maxSpd;
+	float z_acc;
 	
 	float zscale;
 	float scale_spd;
@@ -39,14 +39,14 @@ public class Door03 : MonoBehaviour {
 	void Start () {
 		open = -1;
 		
-		minY = transform.position.z;
-		maxY = transform.position.z + 2.7f;
+		minZ = transform.position.z;
+		maxZ = transform.position.z + 2.7f;
 		
-		y_pos = minY;
+		z_pos = minZ;
 		
-		y_maxSpd = 0.1f;
-		y_spd = 0f;
-		y_acc = 0.01f;
+		z_maxSpd = 0.1f;
+		z_spd = 0f;
+		z_acc = 0.01f;
 		
 		zscale = 2.7f;
 		scale_spd = 0.1f;
@@ -61,19 +61,19 @@ public class Door03 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// y_pos is the door's world z, from its start z.
-		transform.position = new Vector3(transform.position.x, transform.position.y, y_pos);
+		// Slides along world z from its start z.
+		transform.position = new Vector3(transform.position.x, transform.position.y, z_pos);
 		
 		// x and y scale are fixed; only z scale changes.
 		transform.localScale = new Vector3(2.7f, 0.4f, zscale);
 		
-		y_pos += y_spd;
+		z_pos += z_spd;
 		
 		// Range grows by twice the distance moved.
-		trigger_dist += y_spd*2f;
+		trigger_dist += z_spd*2f;
 		
 		// Starts the moving sound, then loops the go clip.
-		if (y_spd!=0 && !audio.isPlaying)
+		if (z_spd!=0 && !audio.isPlaying)
 		{
 			audio.Play();
 			audio.clip = audio_go01;
@@ -81,7 +81,7 @@ public class Door03 : MonoBehaviour {
 		}
 		
 		// When stopped, plays the stop sound once and clears the loop.
-		if (y_spd == 0 && audio.clip == audio_go01)
+		if (z_spd == 0 && audio.clip == audio_go01)
 		{
 			audio.clip = audio_empty;
 			audio.PlayOneShot(audio_stop01);
@@ -89,28 +89,28 @@ public class Door03 : MonoBehaviour {
 			audio.loop = false;
 		}
 		
-		if (y_pos>maxY)
-			y_pos = maxY;
+		if (z_pos>maxZ)
+			z_pos = maxZ;
 		
-		if (y_pos<minY)
-			y_pos = minY;
+		if (z_pos<minZ)
+			z_pos = minZ;
 		
 		switch (open)
 		{
 			case -1:
 				
 				
-				if (y_pos>minY)
+				if (z_pos>minZ)
 				{
-					if (y_spd>-y_maxSpd)
+					if (z_spd>-z_maxSpd)
 					{
-						y_spd -= y_acc;
+						z_spd -= z_acc;
 					}		
 				}
 				
 				else
 				{
-					y_spd = 0f;
+					z_spd = 0f;
 				}
 				
 				// Closing grows scale back by 0.1 per frame to 2.7, clamped.
@@ -126,17 +126,17 @@ public class Door03 : MonoBehaviour {
 			case 1:
 				
 				
-				if (y_pos<maxY)
+				if (z_pos<maxZ)
 				{
-					if (y_spd<y_maxSpd)
+					if (z_spd<z_maxSpd)
 					{
-						y_spd += y_acc;
+						z_spd += z_acc;
 					}		
 				}
 				
 				else
 				{
-					y_spd = 0f;
+					z_spd = 0f;
 				}
 				
 				// Opening shrinks scale by 0.1 per frame to 0.1, clamped.
