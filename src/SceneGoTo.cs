@@ -17,8 +17,8 @@ public class SceneGoTo : MonoBehaviour {
     }
     
     void Update () {
-        float npcDist = Vector3.Distance(transform.position, player.transform.position);
-        if (npcDist <= 2) {
+        float dist = Vector3.Distance(transform.position, player.transform.position);
+        if (dist <= 2) {
             // Written before loading so PlayerSpawn in the next scene can read it.
             GameManager.managerInstance.player_position = new_player_position;
             GameManager.managerInstance.player_rotation = new_player_rotation;

@@ -51,7 +51,7 @@ public class TrafficDude01 : MonoBehaviour {
     public AudioClip 	audio_voice05;
     public AudioClip 	audio_voice06;
 
-    private Vector3 dir;
+    private Vector3 destination;
 
     void Start () {
         target = GameObject.Find("player").transform;
@@ -71,7 +71,7 @@ public class TrafficDude01 : MonoBehaviour {
         range = Random.Range(1, 10);
         // With range 4, X offset is -12 to 11 and Z offset is -4 to 3, as int bounds exclude the
         // top.
-        dir = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
+        destination = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
 
         // Yields 1 to 10, so exactly one pair of texture sets is always chosen.
         int i = Random.Range(1, 11);
@@ -121,21 +121,21 @@ public class TrafficDude01 : MonoBehaviour {
         transform.LookAt(transform.position + target.transform.rotation * Vector3.forward);
         // Moves before clamping, so a new out-of-bounds target is used for one frame before it is
         // pulled back.
-        transform.position = Vector3.MoveTowards(transform.position, dir, spd);
+        transform.position = Vector3.MoveTowards(transform.position, destination, spd);
         // Keeps the target in a box from -50 to -1 on X and -9 to 7 on Z.
-        if (dir.z <= -9) {
-            dir.z = -9;
+        if (destination.z <= -9) {
+            destination.z = -9;
         }
-        if (dir.z >= 7) {
-            dir.z = 7;
+        if (destination.z >= 7) {
+            destination.z = 7;
         }
-        if (dir.x <= -50) {
-            dir.x = -50;
+        if (destination.x <= -50) {
+            destination.x = -50;
         }
-        if (dir.x >= -1) {
-            dir.x = -1;
+        if (destination.x >= -1) {
+            destination.x = -1;
         }
-        float npcDist = Vector3.Distance(transform.position, dir);
+        float npcDist = Vector3.Distance(transform.position, destination);
         // 0.1 units counts as arrived; the step is at most 0.03, so MoveTowards reaches the point
         // exactly.
         if (npcDist <= 0.1f) {
@@ -145,7 +145,7 @@ public class TrafficDude01 : MonoBehaviour {
                 stop_counter = 0;
                 stop_counterNeeded = Random.Range(0,120);
                 // New point is relative to the current position and is clamped on the next frame.
-                dir = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
+                destination = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
                 walking = 1;
             }
         }

@@ -50,7 +50,7 @@ public class TrafficDude02 : MonoBehaviour {
     public AudioClip 	audio_voice05;
     public AudioClip 	audio_voice06;
 
-    private Vector3 dir;
+    private Vector3 destination;
 
     void Start () {
         target = GameObject.Find("player").transform;
@@ -68,7 +68,7 @@ public class TrafficDude02 : MonoBehaviour {
         // Sets how far each new point may be: up to 3 times range on X and range on Z.
         range = Random.Range(1, 10);
         // With range 4, X offset is -12 to 11 and Z offset is -4 to 3.
-        dir = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
+        destination = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
 
         // Yields 1 to 10, so one of the ten look pairs is always assigned.
         int i = Random.Range(1, 11);
@@ -117,21 +117,21 @@ public class TrafficDude02 : MonoBehaviour {
     void Update () {
         transform.LookAt(transform.position + target.transform.rotation * Vector3.forward);
         // Moves before clamping, so an out-of-bounds target takes effect for one frame.
-        transform.position = Vector3.MoveTowards(transform.position, dir, spd);
-        if (dir.z <= -9) {
-            dir.z = -9;
+        transform.position = Vector3.MoveTowards(transform.position, destination, spd);
+        if (destination.z <= -9) {
+            destination.z = -9;
         }
-        if (dir.z >= 7) {
-            dir.z = 7;
+        if (destination.z >= 7) {
+            destination.z = 7;
         }
         // This lower X limit of -25 is what sets this pedestrian apart from the first one.
-        if (dir.x <= -25) {
-            dir.x = -25;
+        if (destination.x <= -25) {
+            destination.x = -25;
         }
-        if (dir.x >= -1) {
-            dir.x = -1;
+        if (destination.x >= -1) {
+            destination.x = -1;
         }
-        float npcDist = Vector3.Distance(transform.position, dir);
+        float npcDist = Vector3.Distance(transform.position, destination);
         // A step is at most 0.03, so MoveTowards lands exactly on the point and this check holds.
         if (npcDist <= 0.1f) {
             walking = -1;
@@ -141,7 +141,7 @@ public class TrafficDude02 : MonoBehaviour {
                 stop_counterNeeded = Random.Range(0,120);
                 // New point is relative to the current position and gets clamped on the next
                 // frame.
-                dir = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
+                destination = new Vector3(transform.position.x + Random.Range(-range * 3, range * 3) ,transform.position.y, transform.position.z + Random.Range(-range, range));
                 walking = 1;
             }
         }

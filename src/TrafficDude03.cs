@@ -58,7 +58,7 @@ public class TrafficDude03 : MonoBehaviour {
 	public AudioClip audio_voice05;
 	public AudioClip audio_voice06;
 	
-	Vector3 dir;
+	Vector3 destination;
 	
 	void Start () {
 		
@@ -86,7 +86,7 @@ public class TrafficDude03 : MonoBehaviour {
 		range = Random.Range(20,100);
 		// The first target spreads z by only a tenth of range; later targets use the full range,
 		// but the clamp in Update pins z to [-2, 1] anyway.
-		dir = new Vector3(transform.position.x + Random.Range(-range*10,range*10), transform.position.y, transform.position.z + Random.Range(-range*0.1f,range*0.1f));
+		destination = new Vector3(transform.position.x + Random.Range(-range*10,range*10), transform.position.y, transform.position.z + Random.Range(-range*0.1f,range*0.1f));
 		
 		
 		// Integer range 1..10 inclusive picks one of the ten texture sets; every chosen pair must
@@ -142,19 +142,19 @@ public class TrafficDude03 : MonoBehaviour {
 		// parallel to the screen.
 		transform.LookAt(transform.position + target.transform.rotation * Vector3.forward);
 		
-		transform.position = Vector3.MoveTowards(transform.position, dir, spd);
+		transform.position = Vector3.MoveTowards(transform.position, destination, spd);
 		
 		
 		// Clamping happens after the move, so for one frame the figure can head toward an
 		// unclamped target.
-		if(dir.z <= -2.0f){dir.z = -2.0f;}
-		if(dir.z >= 1.0f){dir.z = 1.0f;}
+		if(destination.z <= -2.0f){destination.z = -2.0f;}
+		if(destination.z >= 1.0f){destination.z = 1.0f;}
 		// X is pinned to [-170, -10] in world space, so any spawn outside that strip walks into
 		// it.
-		if(dir.x >= -10.0f){dir.x = -10.0f;}
-		if(dir.x <= -170.0f){dir.x = -170.0f;}
+		if(destination.x >= -10.0f){destination.x = -10.0f;}
+		if(destination.x <= -170.0f){destination.x = -170.0f;}
 		
-		float dist = Vector3.Distance(transform.position, dir);
+		float dist = Vector3.Distance(transform.position, destination);
 		
 		if(dist <= 0.1f){
 			
@@ -167,7 +167,7 @@ public class TrafficDude03 : MonoBehaviour {
 				stop_counterNeeded = Random.Range(0,120);
 				
 				
-				dir = new Vector3(transform.position.x + Random.Range(-range*10,range*10), transform.position.y, transform.position.z + Random.Range(-range,range));
+				destination = new Vector3(transform.position.x + Random.Range(-range*10,range*10), transform.position.y, transform.position.z + Random.Range(-range,range));
 				
 				walking = 1;
 			}
