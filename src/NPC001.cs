@@ -56,12 +56,11 @@ public class NPC001 : MonoBehaviour {
         // Faces the same way the player faces, billboard style, rather than turning toward the
         // player.
         transform.LookAt(transform.position + target.transform.rotation * Vector3.forward);
-        int i;
         if (walking == 1) {
             agent.speed = 2f;
             // Cycles frames by wall-clock time; at 6 frames per second and 4 frames, Time.time 2.5
             // gives (int)15 % 4 = 3.
-            i = (int)(Time.time * texture_spd) % walk_texture01.Length;
+            int i = (int)(Time.time * texture_spd) % walk_texture01.Length;
             renderer.material.mainTexture = walk_texture01[i];
             step_counter = step_counter + 1;
             if (step_counter >= step_rate) {
@@ -71,8 +70,7 @@ public class NPC001 : MonoBehaviour {
             }
         } else {
             agent.speed = 0f;
-            int i2 = 0;
-            renderer.material.mainTexture = idle_texture01[i2];
+            renderer.material.mainTexture = idle_texture01[0];
         }
         // The voice counter only advances while the player is within 3 units, so speech needs
         // roughly 480 frames nearby; it starts at 150, so the first line comes sooner.

@@ -179,11 +179,10 @@ public class TrafficDude01 : MonoBehaviour {
                     break;
             }
         }
-        int j;
         if (walking == 1) {
             // Walk frames come from wall-clock time, so all pedestrians using the same set animate
             // in step.
-            j = (int)(Time.time * texture_spd) % walk_texture.Length;
+            int j = (int)(Time.time * texture_spd) % walk_texture.Length;
             renderer.material.mainTexture = walk_texture[j];
             step_counter = step_counter + 1;
             if (step_counter >= step_rate) {
@@ -194,9 +193,8 @@ public class TrafficDude01 : MonoBehaviour {
                 audio.PlayOneShot(audio_footstep01);
             }
         } else {
-            int k = 0;
             // Always shows the first idle image, so an empty idle set fails here.
-            renderer.material.mainTexture = idle_texture[k];
+            renderer.material.mainTexture = idle_texture[0];
         }
     }
     

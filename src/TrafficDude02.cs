@@ -174,10 +174,9 @@ public class TrafficDude02 : MonoBehaviour {
                     break;
             }
         }
-        int j;
         if (walking == 1) {
             // Frame choice follows Time.time, so walkers with the same set animate in step.
-            j = (int)(Time.time * texture_spd) % walk_texture.Length;
+            int j = (int)(Time.time * texture_spd) % walk_texture.Length;
             renderer.material.mainTexture = walk_texture[j];
             step_counter = step_counter + 1;
             if (step_counter >= step_rate) {
@@ -187,9 +186,8 @@ public class TrafficDude02 : MonoBehaviour {
                 audio.PlayOneShot(audio_footstep01);
             }
         } else {
-            int k = 0;
             // Always the first idle image, so the chosen idle set must not be empty.
-            renderer.material.mainTexture = idle_texture[k];
+            renderer.material.mainTexture = idle_texture[0];
         }
     }
     

@@ -214,8 +214,8 @@ public class TrafficDude03 : MonoBehaviour {
 
 		if(walking == 1){
 			// Cycles at 6 frames per second; e.g. time 2.5 with 4 frames gives 15 % 4 = frame 3.
-			float count = (int)((Time.time*texture_spd) % walk_texture.Length);
-			GetComponent<Renderer>().material.mainTexture = walk_texture[(int)count];
+			int count = (int)((Time.time*texture_spd) % walk_texture.Length);
+			GetComponent<Renderer>().material.mainTexture = walk_texture[count];
 			
 			step_counter += 1;
 			if(step_counter >= step_rate){
@@ -227,8 +227,7 @@ public class TrafficDude03 : MonoBehaviour {
 			}
 			
 		}else{
-			int num = 0;
-			GetComponent<Renderer>().material.mainTexture = idle_texture[num];
+			GetComponent<Renderer>().material.mainTexture = idle_texture[0];
 		}
 		
 
